@@ -532,7 +532,7 @@ public class XMLRequestResponsesParser : MonoBehaviour
 		_xmlWriter.WriteStartElement ("UserInfo");
 		// Declares the schema-instance prefix on UserInfo, matching the shape the service replies
 		// with.
-		_xmlWriter.WriteAttributeString ("xmlns:i", "http://www.w3.org/2001/XMLSchema-instance");
+		_xmlWriter.WriteAttributeString ("xmlns", "i", null, "http://www.w3.org/2001/XMLSchema-instance");
 		
 		_xmlWriter.WriteElementString ("FirstName", _userFirstName);
 		_xmlWriter.WriteElementString ("LastName", _userLastName);
@@ -587,7 +587,7 @@ public class XMLRequestResponsesParser : MonoBehaviour
 		_xmlWriter.WriteElementString ("Token", _token);
 		
 		_xmlWriter.WriteStartElement ("UserInfo");
-		_xmlWriter.WriteAttributeString ("xmlns:i", "http://www.w3.org/2001/XMLSchema-instance");
+		_xmlWriter.WriteAttributeString ("xmlns", "i", null, "http://www.w3.org/2001/XMLSchema-instance");
 		
 		_xmlWriter.WriteElementString ("LastName", _lastName);
 		_xmlWriter.WriteElementString ("BornDate", _bornDate);
@@ -822,6 +822,18 @@ public class XMLRequestResponsesParser : MonoBehaviour
 		StringWriterWithEncoding _stringWriter = new StringWriterWithEncoding ();
 		
 		XmlWriter _xmlWriter = XmlWriter.Create (_stringWriter);
+		_xmlWriter.WriteStartDocument ();
+		
+		_xmlWriter.WriteStartElement ("CheckToken");
+
+		_xmlWriter.WriteElementString ("Token", _token);
+		
+		_xmlWriter.WriteEndElement ();
+		
+		_xmlWriter.WriteEndDocument ();
+		
+		_xmlWriter.Flush ();
+		_stringWriter.Close ();
 		
 		return _stringWriter.ToString ();
 	}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Código de ejercicio: el id que el servicio web da a cada uno.
+/// </summary>
+public enum EActivityCode
+{
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine, which can't be had here: only the members that the scripts, the example and the tests call.
+namespace UnityEngine.Audio
+{
+	public class AudioMixerGroup : Object
+	{
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine, which can't be had here: only the members that the scripts, the example and the tests call.
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		public static void Log(object message)
+		{
+			System.Console.WriteLine(message);
+		}
+	}
+}
