@@ -126,12 +126,13 @@ public class CAudioManager : MonoBehaviour
 
 		_sourceSFX.Play();
 
+		_SFXsources.RemoveAll(s => s == null); // one-shot effects that have already gone
 		_SFXsources.Add(_sourceSFX);
 
 		// A one-shot effect removes itself once its clip length has elapsed. Looping effects
 		// persist until StopSFX or StopAllSFX is called.
 		if ( !loops && _sourceSFX != null)
-			Destroy(_sourceSFX.gameObject, _sourceSFX.clip.length);
+			Destroy(_sourceSFX.gameObject, _sourceSFX.clip == null ? 0 : _sourceSFX.clip.length);
 		
 	}
 	
@@ -145,10 +146,11 @@ public class CAudioManager : MonoBehaviour
 		// Stops only the first source with that name.
 		for( int i = 0; i < _SFXsources.Count; i ++ )
 		{
-			if( _SFXsources[ i ].name == hash )
+			if( _SFXsources[ i ] != null && _SFXsources[ i ].name == hash )
 			{
 				_SFXsources[ i ].Stop();
 				Destroy( _SFXsources[ i ].gameObject );
+				_SFXsources.RemoveAt( i );
 				break;
 			}
 		}
@@ -158,8 +160,9 @@ public class CAudioManager : MonoBehaviour
 	{
 		for (int i = 0; i < _SFXsources.Count; i++)
 		{
-			Destroy(_SFXsources[i].gameObject);
+			if (_SFXsources[i] != null) Destroy(_SFXsources[i].gameObject);
 		}
+		_SFXsources.Clear();
 	}
 
 	public void MusicControl()

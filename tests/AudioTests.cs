@@ -79,9 +79,21 @@ public class AudioTests
 		CAudioManager _manager = NewAudioManager(false);
 		_manager.PlaySFX("Shot");
 		_manager.PlaySFX("Rain", true);
+		_manager.PlaySFX("Rain", true);
 		Thread.Sleep(1000);
 		Assert.Null(Playing("Shot"));
 		Assert.True(Playing("Rain").isPlaying);
+
+		// Stopping passes over the effect that has gone, and a second stop reaches the next source.
+		_manager.StopSFX("Rain");
+		_manager.StopSFX("Rain");
+		Assert.Null(Playing("Rain"));
+
+		_manager.PlaySFX("Shot");
+		_manager.PlaySFX("Rain", true);
+		Thread.Sleep(1000);
+		_manager.StopAllSFX();
+		Assert.Null(Playing("Rain"));
 		_manager.StopAllSFX();
 	}
 

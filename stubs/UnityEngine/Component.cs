@@ -3,7 +3,9 @@ namespace UnityEngine
 {
 	public class Component : Object
 	{
-		public GameObject gameObject { get; internal set; }
+		private GameObject _gameObject;
+
+		public GameObject gameObject { get { ThrowIfDestroyed(); return _gameObject; } internal set { _gameObject = value; } }
 
 		public Transform transform => gameObject.transform;
 

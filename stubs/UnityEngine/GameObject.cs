@@ -63,6 +63,8 @@ namespace UnityEngine
 		internal static void Remove(GameObject gameObject)
 		{
 			lock (_scene) _scene.Remove(gameObject);
+			gameObject.destroyed = true;
+			foreach (Component c in gameObject._components) c.destroyed = true;
 		}
 
 		private static void Invoke(Component component, string methodName)

@@ -6,10 +6,15 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public virtual string name { get; set; }
+		private string _name;
+
+		internal bool destroyed;
+
+		public virtual string name { get { ThrowIfDestroyed(); return _name; } set { _name = value; } }
 
 		/// <summary>
-		/// Removes a GameObject from the scene, so that GameObject.Find no longer sees it.
+		/// Removes a GameObject from the scene, so that GameObject.Find no longer sees it; from
+		/// then on it and its components compare equal to null and can't be read.
 		/// </summary>
 		public static void Destroy(Object obj)
 		{
@@ -22,6 +27,32 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t)
 		{
 			Task.Delay(TimeSpan.FromSeconds(t)).ContinueWith(_ => Destroy(obj));
+		}
+
+		internal void ThrowIfDestroyed()
+		{
+			if (destroyed) throw new InvalidOperationException("The " + GetType().Name + " has been destroyed but you are still trying to access it.");
+		}
+
+		public static bool operator ==(Object a, Object b)
+		{
+			bool _aIsNull = a is null || a.destroyed, _bIsNull = b is null || b.destroyed;
+			return _aIsNull || _bIsNull ? _aIsNull && _bIsNull : ReferenceEquals(a, b);
+		}
+
+		public static bool operator !=(Object a, Object b)
+		{
+			return !(a == b);
+		}
+
+		public override bool Equals(object other)
+		{
+			return base.Equals(other);
+		}
+
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
 		}
 	}
 }
