@@ -68,7 +68,7 @@ public class CSkillsStatisticsResume : MonoBehaviour
 			}
 			else
 			{
-				_barValues.Add (i, (float)_valores[i+1]);
+				_barValues.Add (i, _valores[i+1]);
 			}
 
 			// Looks up the skill name by id i+1. If no skill has that id, Find returns null and
