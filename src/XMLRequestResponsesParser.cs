@@ -433,9 +433,9 @@ public class XMLRequestResponsesParser : MonoBehaviour
 
 			if (_skillScoreNodes.Name == "Scores") 
 			{
-				XmlNodeList _scSnnodes = _skillScoreNodes.ChildNodes;
+				XmlNodeList _skillScoreList = _skillScoreNodes.ChildNodes;
 
-				foreach(XmlNode skScore in _scSnnodes)
+				foreach(XmlNode skScore in _skillScoreList)
 				{
 					XmlNode _idNode = skScore.ChildNodes[0];
 
